@@ -8,7 +8,7 @@ namespace Rage.Native
 {
     public static class NativeFunction
     {
-        static uint lastCheckpoint;
+        internal static uint LastCheckpoint;
 
         /// <summary>
         /// Natives by their names in Pascal case: DeleteCheckpoint is DELETE_CHECKPOINT.
@@ -50,8 +50,8 @@ namespace Rage.Native
                     // No roads here: the straight line between the points, in metres.
                     return Vector3.Distance(Point(Arguments, 0), Point(Arguments, 3));
                 case "CREATE_CHECKPOINT":
-                    World.Checkpoints.Add(++lastCheckpoint, Point(Arguments, 1));
-                    return lastCheckpoint;
+                    World.Checkpoints.Add(++LastCheckpoint, Point(Arguments, 1));
+                    return LastCheckpoint;
                 case "DELETE_CHECKPOINT":
                     return World.Checkpoints.Remove(Convert.ToUInt32(Arguments[0]));
                 case "GET_HASH_KEY":

@@ -151,9 +151,9 @@ namespace Rage
 
     public class Blip : IHandleable
     {
-        static int lastId;
+        internal static int LastId;
 
-        internal int Id { get; } = ++lastId;
+        internal int Id { get; } = ++LastId;
         public Vector3 Position { get; }
         public BlipSprite Sprite { get; set; } = BlipSprite.Standard;
         public float Scale { get; set; } = 1f;
@@ -195,6 +195,8 @@ namespace Rage
             Blips.Clear();
             Checkpoints.Clear();
             Stats.Clear();
+            Blip.LastId = 0;
+            Native.NativeFunction.LastCheckpoint = 0;
             Game.LocalPlayer = new Player { Character = new Ped(Start) };
         }
     }

@@ -81,12 +81,13 @@ namespace enRAGEd_Trucking.Classes
 
         public void AddLoadingPoint(SpawnPoint spawn, LoadType type)
         {
-
+            spLoadingPoints = spawn;
+            ltLoadType = type;
         }
 
         public void AddDestination(SpawnPoint spawn, DestType type)
         {
-
+            spDestPoints = spawn;
         }
 
         public void Process()

@@ -88,7 +88,19 @@ namespace enRAGEd_Trucking.Classes
 
         public bool IsACompanyTrailer(Rage.Vehicle Veh)
         {
-            return false;
+            bool IsACompanyTrailer = false;
+            foreach (enRAGEd_Trucking.Classes.Trailer t in EntryPoint.CGamePlay.CurrentCompany.CompanyTrailers)
+            {
+                if (t.Instance != null)
+                {
+                    if (t.Instance == Veh)
+                    {
+                        IsACompanyTrailer = true;
+                        break;
+                    }
+                }
+            }
+            return IsACompanyTrailer;
         }
 
         public static bool NeedTrailer(Vehicle veh)
@@ -125,7 +137,7 @@ namespace enRAGEd_Trucking.Classes
                                     // When the score is too low the player is made to leave, and
                                     // the state stays OutVeh so the check runs again on the next
                                     // entry.
-                                    if (CurrentTrucker.Score < models[veh.Model.ToString()])
+                                    if (CurrentTrucker.Score < models[veh.Model.Name])
                                     {
                                         Game.LocalPlayer.Character.Tasks.LeaveVehicle(LeaveVehicleFlags.None);
                                         Game.DisplayHelp("You can't drive this vehicle yet!", 3000);

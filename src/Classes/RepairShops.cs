@@ -1,6 +1,8 @@
 using Rage;
 
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace enRAGEd_Trucking.Classes
 {
@@ -19,7 +21,12 @@ namespace enRAGEd_Trucking.Classes
 
         public static void Save()
         {
-
+            /* Write to the one file of the Repair directory, which Load reads back */
+            XmlSerializer xSerializer = new XmlSerializer(typeof(List<RepairShop>));
+            using (TextWriter sWriter = new StreamWriter(PATHS.REPAIRSHOPS + "RepairShops.xml"))
+            {
+                xSerializer.Serialize(sWriter, lRepairShops);
+            }
         }
 
         public static void Start()
