@@ -6,6 +6,17 @@ namespace enRAGEd_Trucking.Tests
 {
     public class DeliveryTests
     {
+        /// <summary>
+        /// A delivery of the load from the port to the mall, loaded at the port and on its way.
+        /// </summary>
+        static void Loaded(Load Load)
+        {
+            Play.Run(Play.Depot, "enter phantom", "hitch trailers");
+            EntryPoint.CGamePlay.CurrentDelivery = new DeliveryManager(Load, Businesses.GetByName("Port of Los Santos"),
+                Businesses.GetByName("Davis Mega Mall"), LoadType.Trailer);
+            Play.Do("goto 1200 -3100 5.9", "wait 2", "key E", "wait");
+        }
+
         [Fact]
         public void AddedLoadingPointAndDestinationCarryTheDelivery()
         {
@@ -22,6 +33,68 @@ namespace enRAGEd_Trucking.Tests
             Assert.Contains("[+] checkpoint 1 at 300, -3000, -1", output);
             Assert.Contains("at 400, -3000, 6 Green label 2 with route", output);
             Assert.Contains("Income: ~g~$20~n~~s~Driven distance: ~g~0.1km", output);
+        }
+
+        [Fact]
+        public void DamageWeighsTruckEngineAndTrailerLossesByFragileness()
+        {
+            Loaded(new Load("Glass", 100, new[] { "TRAILERS" }, 100f) { Fragileness = 2f });
+            Game.LocalPlayer.Character.CurrentVehicle.EngineHealth = 900f;
+
+            // Truck: (50 + 100) / 1000 * 3 * 100 = 45, * 0.4 * 2 = 36; trailer: 100 / 1000 * 100 = 10, * 0.6 * 2 = 12.
+            Assert.Contains("Damage: ~r~48%", Play.Do("damage 50", "damage 100 trailer", "key I"));
+        }
+
+        [Fact]
+        public void DamageIsCappedAtOneHundred()
+        {
+            Loaded(new Load("Glass", 100, new[] { "TRAILERS" }, 100f));
+
+            Assert.Contains("Damage: ~r~100%", Play.Do("damage 900", "wait", "key I"));
+        }
+
+        [Fact]
+        public void DamageReachingMaxDamageVoidsThePay()
+        {
+            Loaded(new Load("Glass", 100, new[] { "TRAILERS" }, 24f));
+
+            // 200 / 1000 * 3 * 100 = 60, * 0.4 = 24.
+            string output = Play.Do("damage 200", "key I", "goto -50 -1750 29.4", "key E", "show");
+
+            Assert.Contains("Damage: ~r~24%", output);
+            Assert.Contains("You delivered the load!~n~Income: ~g~$0~n~", output);
+            Assert.Contains("money $0", output);
+        }
+
+        [Fact]
+        public void PayFollowsTheDistanceActuallyDriven()
+        {
+            Loaded(new Load("Glass", 100, new[] { "TRAILERS" }, 100f));
+
+            // A detour by 1200, -1750: 1350 m, then 1250 m to the mall, instead of 1840 m straight.
+            string output = Play.Do("goto 1200 -1750 5.9", "goto -50 -1750 29.4", "key E", "show");
+
+            Assert.Contains("Income: ~g~$260~n~~s~Driven distance: ~g~2.6km", output);
+            Assert.Contains("money $260", output);
+        }
+
+        [Fact]
+        public void CancellingWorksWhileLoadingAndWhileDriving()
+        {
+            Play.Run(Play.Depot, "enter phantom", "hitch trailers", "key F7", "click btn_Accept", "goto 1200 -3100 5.9", "wait 2");
+            string loading = Play.Do("key LShiftKey+X", "show");
+
+            Loaded(Loads.GetByName("Electronics"));
+            string driving = Play.Do("key LShiftKey+X", "show");
+
+            foreach (string output in new[] { loading, driving })
+            {
+                Assert.Contains("Your delivery has been cancelled!", output);
+                Assert.DoesNotContain("Orange", output);
+                Assert.DoesNotContain("Green", output);
+                Assert.DoesNotContain("checkpoint", output.Substring(output.IndexOf("player at")));
+            }
+            Assert.Null(EntryPoint.CGamePlay.CurrentDelivery);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using Rage;
 using System.Linq;
 using enRAGEd_Trucking.Classes;
 using Xunit;
@@ -22,12 +23,31 @@ namespace enRAGEd_Trucking.Tests
                 Assert.Equal(new[] { "Depot Garage", "Burton Customs" }, RepairShops.lRepairShops.Select(r => r.Name));
                 Assert.Equal(42, RepairShops.lRepairShops[1].PriceEngineHealth);
                 Assert.Equal(-130f, RepairShops.lRepairShops[1].Position.Y);
-                Assert.Equal(Rage.BlipSprite.Repair, RepairShops.lRepairShops[1].Sprite);
+                Assert.Equal(BlipSprite.Repair, RepairShops.lRepairShops[1].Sprite);
             }
             finally
             {
                 File.WriteAllText(file, shipped);
             }
+        }
+
+        [Fact]
+        public void TruckCostIsEveryMissingPercentAtItsPriceAndIsWhatRepairCharges()
+        {
+            Play.Run(Play.Depot, "enter phantom", "goto 300 -3040 5.9", "damage 201");
+            Vehicle truck = Game.LocalPlayer.Character.CurrentVehicle;
+            truck.EngineHealth = 500f;
+            truck.FuelTankHealth = 750f;
+
+            // 79.9% counts as 79: 21 * $5 + 50 * $8 + 25 * $6.
+            string output = Play.Do("key LShiftKey+R", "ui", "click btn_RepTruck", "ui", "show");
+
+            Assert.Contains("lb_Tru_H_e: 79%", output);
+            Assert.Contains("lb_Tru_EH_e: 50%", output);
+            Assert.Contains("lb_Tru_FTH_e: 75%", output);
+            Assert.Contains("lb_Truck_Cost_e: $655", output);
+            Assert.Contains("lb_Truck_Cost_e: $0", output);
+            Assert.Contains("money $-655", output);
         }
     }
 }
