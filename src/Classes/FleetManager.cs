@@ -88,19 +88,7 @@ namespace enRAGEd_Trucking.Classes
 
         public bool IsACompanyTrailer(Rage.Vehicle Veh)
         {
-            bool IsACompanyTrailer = false;
-            foreach (enRAGEd_Trucking.Classes.Trailer t in EntryPoint.CGamePlay.CurrentCompany.CompanyTrailers)
-            {
-                if (t.Instance != null)
-                {
-                    if (t.Instance == Veh)
-                    {
-                        IsACompanyTrailer = true;
-                        break;
-                    }
-                }
-            }
-            return IsACompanyTrailer;
+            return EntryPoint.CGamePlay.CurrentCompany.CompanyTrailers.Any(t => t.Instance != null && t.Instance == Veh);
         }
 
         public static bool NeedTrailer(Vehicle veh)
