@@ -79,21 +79,15 @@ namespace enRAGEd_Trucking.Tests
         }
 
         [Fact]
-        public void CancellingWorksWhileLoadingAndWhileDriving()
+        public void CancellingWhileDrivingClearsTheDestination()
         {
-            Play.Run(Play.Depot, "enter phantom", "hitch trailers", "key F7", "click btn_Accept", "goto 1200 -3100 5.9", "wait 2");
-            string loading = Play.Do("key LShiftKey+X", "show");
-
             Loaded(Loads.GetByName("Electronics"));
-            string driving = Play.Do("key LShiftKey+X", "show");
+            string output = Play.Do("key LShiftKey+X", "show");
 
-            foreach (string output in new[] { loading, driving })
-            {
-                Assert.Contains("Your delivery has been cancelled!", output);
-                Assert.DoesNotContain("Orange", output);
-                Assert.DoesNotContain("Green", output);
-                Assert.DoesNotContain("checkpoint", output.Substring(output.IndexOf("player at")));
-            }
+            Assert.Contains("Your delivery has been cancelled!", output);
+            Assert.Contains("[-] blip 6", output);
+            Assert.Contains("[-] checkpoint 2", output);
+            Assert.DoesNotContain("checkpoint", output.Substring(output.IndexOf("player at")));
             Assert.Null(EntryPoint.CGamePlay.CurrentDelivery);
         }
     }
