@@ -65,10 +65,24 @@ namespace Rage
 
     public class Vehicle : IHandleable
     {
+        int health = 1000;
+
         public Model Model { get; }
         public Vector3 Position { get; set; }
         public float Heading { get; set; }
-        public int Health { get; set; } = 1000;
+        /// <summary>
+        /// As in the hook, reading it from a deleted vehicle throws.
+        /// </summary>
+        public int Health
+        {
+            get
+            {
+                if (!IsValid())
+                    throw new InvalidOperationException("The vehicle has been deleted.");
+                return health;
+            }
+            set { health = value; }
+        }
         public int MaxHealth { get; } = 1000;
         public float EngineHealth { get; set; } = 1000f;
         public float FuelTankHealth { get; set; } = 1000f;
