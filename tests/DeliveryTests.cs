@@ -78,6 +78,29 @@ namespace enRAGEd_Trucking.Tests
             Assert.Contains("money $260", output);
         }
 
+        /// <summary>
+        /// The rig, left near the depot, is streamed out as the player walks away: loading or driving,
+        /// the delivery is cancelled, not crashed.
+        /// </summary>
+        [Fact]
+        public void StreamedOutRigCancelsTheDelivery()
+        {
+            Loaded(Loads.GetByName("Electronics"));
+            string output = Play.Do(Play.Depot, "leave", "goto 1200 -3100 5.9", "spawn blista", "enter blista");
+
+            Assert.Contains("[-] vehicle TRAILERS", output);
+            Assert.Contains("Your delivery has been cancelled!", output);
+            Assert.Null(EntryPoint.CGamePlay.CurrentDelivery);
+
+            Play.Run(Play.Depot, "enter phantom", "hitch trailers");
+            EntryPoint.CGamePlay.CurrentDelivery = new DeliveryManager(Loads.GetByName("Electronics"), Businesses.GetByName("Port of Los Santos"),
+                Businesses.GetByName("Davis Mega Mall"), LoadType.Trailer);
+            output = Play.Do("goto 1200 -3100 5.9", "wait 2", Play.Depot, "leave", "goto 1200 -3100 5.9", "key E");
+
+            Assert.Contains("Your delivery has been cancelled!", output);
+            Assert.Null(EntryPoint.CGamePlay.CurrentDelivery);
+        }
+
         [Fact]
         public void CancellingWhileDrivingClearsTheDestination()
         {

@@ -49,5 +49,17 @@ namespace enRAGEd_Trucking.Tests
             Assert.Contains("lb_Truck_Cost_e: $0", output);
             Assert.Contains("money $-655", output);
         }
+
+        [Fact]
+        public void TruckRepairFixesThePricedTruckAfterTheDriverSwitchesOrLeaves()
+        {
+            string output = Play.Run(Play.Depot, "enter phantom", "goto 300 -3040 5.9", "damage 200", "key LShiftKey+R",
+                "spawn blista", "enter blista", "damage 100", "click btn_RepTruck", "leave", "click btn_RepTruck", "show");
+
+            Assert.DoesNotContain("error:", output);
+            Assert.Contains("vehicle PHANTOM at 300, -3040, 5.9, health 1000/1000", output);
+            Assert.Contains("vehicle BLISTA at 300, -3040, 5.9, health 900/1000", output);
+            Assert.Contains("money $-100", output);
+        }
     }
 }

@@ -147,8 +147,11 @@ namespace enRAGEd_Trucking.Classes
                         Game.DisplaySubtitle("You can load by pressing ~g~" + Keyboard.GetControlDescription(Keyboard.EAction.LoadUnload), 200);                        
                         if (Keyboard.GetControlStatus(Keyboard.EAction.LoadUnload))
                         {
+                            if (vTruck == null || !vTruck.Exists()) { this.CancelDelivery(); }
+                            if (vTrailer == null || !vTrailer.Exists()) { this.CancelDelivery(); }
                             this.blipLoading.Delete();
                             NativeFunction.Natives.DeleteCheckpoint(this.handleCheckLoad);
+                            this.handleCheckLoad = 0;
                             // Driven distance is taken as a snapshot now, and pay uses the
                             // difference at unload, in km.
                             fDistInit = EntryPoint.GetDrivenDist() / 1000;
@@ -303,10 +306,13 @@ namespace enRAGEd_Trucking.Classes
                 // raise the baseline and are never paid back as damage.
                 iPrevTrailerHealth = this.vTrailer.Health;
             }
-            iPrevTruckHealth = this.vTruck.Health;
-            iPrevTruckEnH = (int)this.vTruck.EngineHealth;
-            iPrevTruckFuelTH = (int)this.vTruck.FuelTankHealth;
-            iPrevTrailerHealth = this.vTrailer.Health;            
+            if (vTruck != null && vTruck.Exists())
+            {
+                iPrevTruckHealth = this.vTruck.Health;
+                iPrevTruckEnH = (int)this.vTruck.EngineHealth;
+                iPrevTruckFuelTH = (int)this.vTruck.FuelTankHealth;
+            }
+            if (vTrailer != null && vTrailer.Exists()) { iPrevTrailerHealth = this.vTrailer.Health; }
         }
 
         private void DisplayCurrentLoadNotification()
@@ -322,7 +328,7 @@ namespace enRAGEd_Trucking.Classes
             EntryPoint.CGamePlay.CurrentDelivery = null;
             if (this.blipDest != null && this.blipDest.Exists()) { this.blipDest.Delete(); }
             if (this.blipLoading != null && this.blipLoading.Exists()) { this.blipLoading.Delete(); }
-            // Zero means no checkpoint was created, so there is nothing to delete.
+            // Zero means no checkpoint is left, so there is nothing to delete.
             if (this.handleCheckLoad != 0) { NativeFunction.Natives.DeleteCheckpoint(this.handleCheckLoad); }
             if (this.handleCheckDest != 0) { NativeFunction.Natives.DeleteCheckpoint(this.handleCheckDest); }
             Game.DisplayNotification("~r~Your delivery has been cancelled!");

@@ -131,7 +131,7 @@ namespace enRAGEd_Trucking.UI
 
         private void btn_RepTruck_Clicked(Base sender, ClickedEventArgs arguments)
         {
-            Game.LocalPlayer.Character.CurrentVehicle.Repair();
+            vTruck.Repair();
             EntryPoint.AddCash(-iTruckRepCost);
             UpdateVehsStats();
         }
