@@ -64,7 +64,7 @@ namespace enRAGEd_Trucking.UI
             // check.
             cb_Load.SelectByText(lsLoads[0].Name);
 
-            // Loading and destination lists must be filled before UpadateDist and CalcIncome,
+            // Loading and destination lists must be filled before UpdateDist and CalcIncome,
             // which read their selected items.
             FillLoadingPoints(((Label)cb_Load.SelectedItem).Text);
             FillDestinationPoints(((Label)cb_Load.SelectedItem).Text);
@@ -77,8 +77,8 @@ namespace enRAGEd_Trucking.UI
             btn_Accept.Clicked += btn_Accept_Clicked;
 
             // Initial calcs
-            UpadateDist();
-            // Must follow UpadateDist because it reads fDistDeliv, which UpadateDist sets.
+            UpdateDist();
+            // Must follow UpdateDist because it reads fDistDeliv, which UpdateDist sets.
             CalcIncome();
 
             // check if window is visible ... if window is closed (X button) remove blip
@@ -141,7 +141,7 @@ namespace enRAGEd_Trucking.UI
         private void cb_Dest_ItemSelected(Base sender, ItemSelectedEventArgs arguments)
         {
             // Calc dist to loading and dist to destination
-            UpadateDist();
+            UpdateDist();
             // Get spawn point of destination (blip)
             Business b = (Business)cb_Dest.SelectedItem.UserData;
             UpdateMinimapBlip(b.TrailerLoc.Position, true);
@@ -152,7 +152,7 @@ namespace enRAGEd_Trucking.UI
         private void cb_Loading_ItemSelected(Base sender, ItemSelectedEventArgs arguments)
         {
             // Calc dist to loading and dist to destination
-            UpadateDist();
+            UpdateDist();
             // Get spawn point of loading spot (blip)
             Business b = (Business)cb_Loading.SelectedItem.UserData;
             UpdateMinimapBlip(b.TrailerLoc.Position);
@@ -182,7 +182,7 @@ namespace enRAGEd_Trucking.UI
             FillLoadingPoints(((Label)cb_Load.SelectedItem).Text);
             FillDestinationPoints(((Label)cb_Load.SelectedItem).Text);
             // Calc dist to loading and dist to destination
-            UpadateDist();
+            UpdateDist();
         }
 
         #endregion
@@ -225,7 +225,7 @@ namespace enRAGEd_Trucking.UI
             cb_Dest.SelectByText(Businesses.GetLoadAcceptors(Load)[0].Name);
         }
 
-        private void UpadateDist()
+        private void UpdateDist()
         {
             // First lets calc the distance
             Vector3 cPedPos = Game.LocalPlayer.Character.Position;
