@@ -25,7 +25,7 @@ namespace enRAGEd_Trucking
         {
             Keyboard.LoadConfig();
             Businesses.Load();
-            Loads.LoadL();
+            Loads.Load();
             Companies.Load();
 
             CGamePlay = new CurrentGameplay();

@@ -8,7 +8,7 @@ namespace enRAGEd_Trucking.Classes
         public static List<Load> LoadsList; 
         
         
-        public static void LoadL() {
+        public static void Load() {
 
             Serialization.LoadAllXML<Load>(ref LoadsList, PATHS.LOADS);
             
