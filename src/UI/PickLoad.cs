@@ -196,7 +196,7 @@ namespace enRAGEd_Trucking.UI
         private void CalcIncome()
         {
             Load l = (Load)cb_Load.SelectedItem.UserData;
-            lb_Income_e.Text = "$" + (int)(fDistDeliv / 1000 * (float)l.PriceForKM);
+            lb_Income_e.Text = "$" + (int)(fDistDeliv / 1000 * l.PriceForKM);
         }
 
         #endregion
@@ -234,14 +234,14 @@ namespace enRAGEd_Trucking.UI
             Vector3 cLoadPos = ((Business)cb_Loading.SelectedItem.UserData).TrailerLoc.Position;
             float fDist = NativeFunction.CallByName<float>("CALCULATE_TRAVEL_DISTANCE_BETWEEN_POINTS", cPedPos.X, cPedPos.Y, cPedPos.Z, cLoadPos.X, cLoadPos.Y, cLoadPos.Z);
             // calculate distance from player to loading spot
-            lb_DistLd_e.Text = "" + System.Math.Round((double)(fDist / 1000), 2);
+            lb_DistLd_e.Text = "" + System.Math.Round(fDist / 1000, 2);
             // calculate distance of delivery
             Business bDest = (Business)cb_Dest.SelectedItem.UserData;
             Vector3 cDestPos = bDest.TrailerLoc.Position;
             // Delivery distance runs from the loading spot, not from the player, and is kept for
             // CalcIncome.
             fDistDeliv = NativeFunction.CallByName<float>("CALCULATE_TRAVEL_DISTANCE_BETWEEN_POINTS", cLoadPos.X, cLoadPos.Y, cLoadPos.Z, cDestPos.X, cDestPos.Y, cDestPos.Z);
-            lb_DistDeliv_e.Text = "" + System.Math.Round((double)(fDistDeliv / 1000), 2);
+            lb_DistDeliv_e.Text = "" + System.Math.Round(fDistDeliv / 1000, 2);
         }
 
         #endregion
