@@ -42,27 +42,21 @@ namespace enRAGEd_Trucking.Classes
 
         public static Business GetByName(string sName)
         {
-            // Works on a copy so callers get a fresh list.
-            List<Business> lBusinesses = lbusinesses.ToList();
             // Matches the exact name, case-sensitive; returns null when nothing matches.
-            return lBusinesses.Find(x => x.Name == sName);
+            return lbusinesses.Find(x => x.Name == sName);
         }
 
         public static List<Business> GetLoadProducers(string LoadID)
         {
-            List<Business> lBusinesses = lbusinesses.ToList();
             // A business produces a load when its ProductsIDs contain the load ID; an unknown ID
             // gives an empty list.
-            List<Business> lBusiness = lBusinesses.FindAll(b => b.ProductsIDs.Contains(LoadID));
-            return lBusiness;
+            return lbusinesses.FindAll(b => b.ProductsIDs.Contains(LoadID));
         }
 
         public static List<Business> GetLoadAcceptors(string LoadID)
         {
-            List<Business> lBusinesses = lbusinesses.ToList();
             // Buyers are matched the same way, through DemandIDs.
-            List<Business> lBusiness = lBusinesses.FindAll(b => b.DemandIDs.Contains(LoadID));
-            return lBusiness;
+            return lbusinesses.FindAll(b => b.DemandIDs.Contains(LoadID));
         }
     }
 }
