@@ -104,8 +104,6 @@ namespace enRAGEd_Trucking.Classes {
         /// </summary>
         public static void LoadConfig() {
 
-            Controls = new Dictionary<EAction, EControl>();
-
             // The map is replaced by whatever the deserializer returns. Lookups below index it by
             // action, so an action missing from the file throws KeyNotFoundException when queried.
             Controls = Serialization.DeserializeControls();
