@@ -196,9 +196,7 @@ namespace enRAGEd_Trucking.Classes
         /// <param name="SecCol">Color 2</param>
         /// <param name="Health">Vehicle health</param>
         private Vehicle SpawnWithParams(Model model, SpawnPoint Pos, int PCol, int SecCol, int Health) {
-            Vehicle tempVeh = new Vehicle(model, Pos.Position, Pos.Heading);
-                
-            return tempVeh;
+            return new Vehicle(model, Pos.Position, Pos.Heading);
         }
 
 
