@@ -312,7 +312,6 @@ namespace enRAGEd_Trucking.Classes
                 iPrevTruckEnH = (int)this.vTruck.EngineHealth;
                 iPrevTruckFuelTH = (int)this.vTruck.FuelTankHealth;
             }
-            if (vTrailer != null && vTrailer.Exists()) { iPrevTrailerHealth = this.vTrailer.Health; }
         }
 
         private void DisplayCurrentLoadNotification()
