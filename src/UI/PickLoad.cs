@@ -173,8 +173,8 @@ namespace enRAGEd_Trucking.UI
         }
 
         /// <summary>
-        /// Changing the load refreshes distances but not income, so the pay label keeps the
-        /// previous load's value until a site is picked.
+        /// Refilling the site lists selects their first entries, whose handlers also refresh the
+        /// income for the new load.
         /// </summary>
         private void cb_Load_ItemSelected(Base sender, ItemSelectedEventArgs arguments)
         {
